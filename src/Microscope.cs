@@ -845,6 +845,8 @@ namespace Rendario.Applications.SAL.Microscope
                     AddDisposableList( patterningFunctionGroup );
                     AddDisposableList( positioningFunctionGroup );
                     AddDisposableList( vacuumFunctionGroup );
+                    AddDisposableList( retractableDevicesFunctionGroup );
+                    AddDisposableList( specimenCurrentFunctionGroup );
 		
                     foreach( IDisposable disposableObject in this.disposableObjectList ) 
                     {
@@ -860,6 +862,8 @@ namespace Rendario.Applications.SAL.Microscope
                     patterningFunctionGroup = null;
                     positioningFunctionGroup = null;	
                     vacuumFunctionGroup = null;            
+                    retractableDevicesFunctionGroup = null;
+                    specimenCurrentFunctionGroup = null;
                     configuration = null;
 
                 }
