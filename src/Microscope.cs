@@ -186,6 +186,7 @@ namespace Rendario.Applications.SAL.Microscope
                 else 
                 {
                     serverConnection.Connect();
+                    this.functionGroupManager = new FunctionGroupManager(configuration, serverConnection, this);
                 }
             }
             catch (Exception exception)
@@ -618,6 +619,11 @@ namespace Rendario.Applications.SAL.Microscope
             try
             {
                 configuration = SALConfiguration.CreateFromAppConfigFile();
+                if (connected)
+                {
+                    serverConnection.Disconnect();
+                }
+
                 serverConnection = new ServerConnection(configuration.ConnectionSettings);
                 serverConnection.Connect();
                 connected = true;
@@ -847,6 +853,7 @@ namespace Rendario.Applications.SAL.Microscope
                     AddDisposableList( vacuumFunctionGroup );
                     AddDisposableList( retractableDevicesFunctionGroup );
                     AddDisposableList( specimenCurrentFunctionGroup );
+                    AddDisposableList( this.specimenExchangeFunctionGroup );
 		
                     foreach( IDisposable disposableObject in this.disposableObjectList ) 
                     {
@@ -864,6 +871,7 @@ namespace Rendario.Applications.SAL.Microscope
                     vacuumFunctionGroup = null;            
                     retractableDevicesFunctionGroup = null;
                     specimenCurrentFunctionGroup = null;
+                    this.specimenExchangeFunctionGroup = null;
                     configuration = null;
 
                 }

@@ -143,13 +143,14 @@ namespace Rendario.Applications.SAL.Microscope
         /// connects to the server using login settings configured with admin tool
         /// </summary>
         /// <returns>
-        /// true if successful; otherwise, false
+        /// true if successful; otherwise, a <see cref="SALServerConnectionException" /> with the last cause is thrown
         /// </returns>
         internal bool ConnectWithLoginSettings()
         {
             var isConnected = false;
+            Exception cause = null;
 
-            var server = connectionSettings.ServerAddress;
+            var server = this.serverAddress;
             IList<LoginSetting> loginSettings = connectionSettings.LoginSettings;
             string decryptedPassword;
             foreach (var loginSetting in loginSettings)
@@ -159,16 +160,18 @@ namespace Rendario.Applications.SAL.Microscope
                     decryptedPassword = PasswordDecrypter.DecryptPassword(loginSetting.EncryptedPassword);
                     connection = new XTConnection(server, loginSetting.Name, decryptedPassword);
                     sessionInfo = new SessionInformation(server, loginSetting.Name, decryptedPassword);                    
+                    isConnected = true;
                     break;
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {                    
+                    cause = exception;
                 }
             }
 
-            if (connection != null)
+            if (!isConnected)
             {
-                isConnected = true;
+                throw new SALServerConnectionException("Cannot connect to server", cause);
             }
 
             return isConnected;
@@ -178,7 +181,7 @@ namespace Rendario.Applications.SAL.Microscope
         /// connects to the server using user/name password settings together with connection setting
         /// </summary>       
         /// <returns>
-        /// true if successful; otherwise, false
+        /// true if successful; otherwise, a <see cref="SALServerConnectionException" /> with the cause is thrown
         /// </returns>
         internal bool ConnectWithUserNamePassword()
         {
@@ -188,8 +191,9 @@ namespace Rendario.Applications.SAL.Microscope
                 connection = new XTConnection(serverAddress, userName, password);
                 sessionInfo = new SessionInformation(serverAddress, userName, password);                
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                throw new SALServerConnectionException("Cannot connect to server", exception);
             }
             
             if (connection != null)

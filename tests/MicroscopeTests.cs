@@ -59,6 +59,13 @@ namespace Rendario.Applications.SAL.Tests
             {
                 Assert.Equal("localhost", ((SessionInformation)microscope.SessionInformation).ServerAddress);
             }
+
+            // a second microscope shares the connection of the first and still hands out its groups
+            using (var first = new MicroscopeImpl())
+            using (var second = new MicroscopeImpl(new SALConfiguration(new ConnectionSettings("given"))))
+            {
+                Assert.IsType<SpecimenExchangeFunctionGroup>(second.SpecimenExchange);
+            }
         }
 
         [Fact]
@@ -73,6 +80,16 @@ namespace Rendario.Applications.SAL.Tests
             exception = Assert.Throws<SALException>(() => new MicroscopeImpl(new SALConfiguration(settings)));
             Assert.IsType<SALServerConnectionException>(exception.InnerException);
             Assert.Equal("Cannot connect to server", exception.InnerException.Message);
+            Assert.NotNull(exception.InnerException.InnerException);
+
+            // connecting again fails when no login setting can be used now, even after an earlier success
+            settings = new ConnectionSettings("given");
+            using (var microscope = new MicroscopeImpl(new SALConfiguration(settings)))
+            {
+                settings.LoginSettings.Add(new LoginSetting("operator", "not a password"));
+                exception = Assert.Throws<SALException>(() => new MicroscopeImpl(new SALConfiguration(settings)));
+                Assert.IsType<SALServerConnectionException>(exception.InnerException);
+            }
         }
 
         [Fact]

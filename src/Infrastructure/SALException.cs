@@ -45,6 +45,19 @@ namespace Rendario.Applications.SAL.Infrastructure
         public SALServerConnectionException(string message) : base(message)
         {
         }
+
+        /// <summary>
+        /// initializes a new instance of the <see cref="SALServerConnectionException" /> class
+        /// </summary>
+        /// <param name="message">
+        /// the message
+        /// </param>
+        /// <param name="innerException">
+        /// the cause
+        /// </param>
+        public SALServerConnectionException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 
     /// <summary>
