@@ -65,7 +65,7 @@ namespace Rendario.Applications.SAL.Microscope
         private object instrumentServicesFunctionGroupLock = new object();
         private object specimenExchangeFunctionGroupLock = new object();
         private object retractableDevicesFunctionGroupLock = new object();
-        private object specimentCurrentFunctionGroupLock = new object();
+        private object specimenCurrentFunctionGroupLock = new object();
 
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Rendario.Applications.SAL.Microscope
             {
                 // The read also happens under the lock, so a caller never sees the field while
                 // another thread is still creating the instance.
-                lock (specimentCurrentFunctionGroupLock)
+                lock (specimenCurrentFunctionGroupLock)
                 {
                     if (specimenCurrentFunctionGroup == null)
                     {
