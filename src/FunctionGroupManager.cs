@@ -88,8 +88,8 @@ namespace Rendario.Applications.SAL.Microscope
         private void InitializeFunctionGroup(object functiongroup)
         {
             //Initialize the function group.
-            if (functiongroup is Rendario.Applications.SAL.Infrastructure.IFunctionGroup)
-                ((IFunctionGroup)functiongroup).Initialize(microscopeParent);
+            if (functiongroup is IFunctionGroup group)
+                group.Initialize(microscopeParent);
         }
 
         /// <summary>

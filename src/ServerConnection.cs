@@ -150,16 +150,13 @@ namespace Rendario.Applications.SAL.Microscope
             var isConnected = false;
             Exception cause = null;
 
-            var server = this.serverAddress;
-            IList<LoginSetting> loginSettings = connectionSettings.LoginSettings;
-            string decryptedPassword;
-            foreach (var loginSetting in loginSettings)
+            foreach (var loginSetting in connectionSettings.LoginSettings)
             {
                 try
                 {
-                    decryptedPassword = PasswordDecrypter.DecryptPassword(loginSetting.EncryptedPassword);
-                    connection = new XTConnection(server, loginSetting.Name, decryptedPassword);
-                    sessionInfo = new SessionInformation(server, loginSetting.Name, decryptedPassword);                    
+                    var decryptedPassword = PasswordDecrypter.DecryptPassword(loginSetting.EncryptedPassword);
+                    connection = new XTConnection(this.serverAddress, loginSetting.Name, decryptedPassword);
+                    sessionInfo = new SessionInformation(this.serverAddress, loginSetting.Name, decryptedPassword);                    
                     isConnected = true;
                     break;
                 }
