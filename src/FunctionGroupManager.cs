@@ -1,16 +1,8 @@
 using System;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Imaging;
-using Rendario.Applications.SAL.Positioning;
 using Rendario.Applications.SAL.Beams;
 using Rendario.Applications.SAL.AutoFunctions;
-using Rendario.Applications.SAL.Patterning;
-using Rendario.Applications.SAL.Instrument;
-using Rendario.Applications.SAL.SpecimenExchange;
-using Rendario.Applications.SAL.Vacuum;
-using Rendario.Applications.SAL.RetractableDevices;
 using Rendario.Applications.SAL.GasInjection;
-using Rendario.Applications.SAL.InstrumentServices;
 using Microsoft.Practices.EnterpriseLibrary.PolicyInjection;
 
 

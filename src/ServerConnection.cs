@@ -1,9 +1,7 @@
 namespace Rendario.Applications.SAL.Microscope
 {
     using System;
-    using System.Collections.Generic;
     using Rendario.Applications.SAL.Infrastructure;
-    using Rendario.Applications.SAL.Instrument;
 
     /// <summary>
     /// a class that implements the SAL Server Connection
