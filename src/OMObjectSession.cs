@@ -1,6 +1,5 @@
 namespace Rendario.Applications.SAL.Microscope
 {
-
     /// <summary>
     /// a class that implements the OM Object Session
     /// </summary>
